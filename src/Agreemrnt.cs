@@ -30,6 +30,7 @@ public class Agreemrnt : MonoBehaviour
         {
             Agreement.SetActive(false);
             loading.SetActive(true);
+            GameObject.Find("SliderMgr").GetComponent<sliderMgr>().enableSlider(1);
 
         }
         else {
@@ -70,6 +71,7 @@ public class Agreemrnt : MonoBehaviour
             PlayerPrefs.SetInt("term", 1);
             Agreement.SetActive(false);
             loading.SetActive(true);
+            GameObject.Find("SliderMgr").GetComponent<sliderMgr>().enableSlider(1);
         }
         else {
 

@@ -496,7 +496,10 @@ public class Game_Manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-      
+        if (isCamera)
+        {
+            came_on();
+        }
         // A value of 2 is expected to be written elsewhere once the skip-level rewarded ad
         // finishes. skipLevel sets it to 1, and the value is reset to 0 after use so it does not
         // trigger on every frame.

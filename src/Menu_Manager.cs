@@ -797,6 +797,8 @@ public  class Menu_Manager : MonoBehaviour {
 
 	void level_selection_pannel()
 	{
+		StopCoroutine ("print_text");
+		StartCoroutine ("print_text");
 		switch (level_number) {
 			// Only level 1 changes plane_images. The price line appears only for the level right
 			// after the last one played.

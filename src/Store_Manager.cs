@@ -408,6 +408,7 @@ public class Store_Manager : MonoBehaviour {
 			
 			lastTime = tempDateTime;
 		}
+		InvokeRepeating ("caluculate_Time_for_bonus", 0f, 60f);
 
 		//Assign Health
 		if ( health_val >= 10000 ) 
