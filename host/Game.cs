@@ -39,6 +39,9 @@ public class Game
         {
             switch (word[0])
             {
+                case "click" when word[2] == "SetActive":
+                    Find(word[1]).SetActive(bool.Parse(word[3]));
+                    break;
                 case "click":
                     Find(word[1]).SendMessage(word[2], word.Length > 3 ? string.Join(" ", word.Skip(3)) : null);
                     break;
@@ -82,7 +85,11 @@ public class Game
             }
             Engine.Frame();
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+        catch (ArgumentException e)
+        {
+            output(e.Message);
+        }
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
         {
             output("unknown command: " + line);
         }

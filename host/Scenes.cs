@@ -96,7 +96,7 @@ public static class Scenes
         };
         Script<MyAudioSettings>("Main_Menu");
         Script<Store_Manager>("Store_Manager").prices_Val = new[] { 0, 40000, 80000, 150000, 250000, 350000, 500000 };
-        Script<PlaySound>("PlaySound");
+        Sounds();
         Script<sliderMgr>("SliderMgr");
         Toggle("soundToggle", "MenuSound_click");
         Toggle("musicToggle", "MenuMusic_click");
@@ -140,8 +140,14 @@ public static class Scenes
             sprite.transform.position = new Vector3(0, 50, 100 * (i + 1));
         }
         Script<animateArrow>("arrows");
-        Script<PlaySound>("PlaySound");
+        Sounds();
         Script<sliderMgr>("SliderMgr");
+    }
+
+    static void Sounds()
+    {
+        var sound = Script<PlaySound>("PlaySound");
+        sound.planeSound.loop = sound.flySound.loop = sound.bgMusic.loop = true;
     }
 
     static T Script<T>(string objectName) where T : Component, new()

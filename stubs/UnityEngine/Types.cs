@@ -116,15 +116,15 @@ namespace UnityEngine
 
     public class MeshRenderer : Behaviour { }
 
-    /// <summary>No sound is made: a played clip is written to the log.</summary>
+    /// <summary>No sound is made: a played clip is written to the log; only a loop goes on playing.</summary>
     public class AudioSource : Behaviour
     {
-        public bool mute;
+        public bool mute, loop;
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = true;
+            isPlaying = loop;
             Debug.Log("sound: " + name);
         }
 
