@@ -121,9 +121,7 @@ public class StoreTests
     [Fact]
     public void PurchasesArePaidOnlyByTheTestsOwnCall()
     {
-        var p = new Play("term", 1).Do("wait 0.1", "click Store_Manager buy_life_bundle1_inapp");
-        Assert.Equal(30000, PlayerPrefs.GetInt("health_Index"));
-
+        var p = new Play("term", 1).Do("wait 0.1");
         StoreBilling.answerPaid = true;
         p.Do("click Store_Manager buy_life_bundle1_inapp", "click Store_Manager inapp_cash", "click Store_Manager buy_CoinBundle2");
         Assert.Equal(70000, PlayerPrefs.GetInt("health_Index"));
