@@ -87,8 +87,7 @@ namespace UnityEngine
                 Debug.Log("SendMessage " + methodName + " has no receiver on " + name + "!");
         }
 
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
         {
             SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
             foreach (var child in transform.children.ToList())
@@ -145,7 +144,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
         public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
 
         public Coroutine StartCoroutine(string methodName) { return Engine.StartRoutine(this, methodName, (IEnumerator)Engine.Run(this, methodName, null)); }
@@ -163,9 +161,7 @@ namespace UnityEngine
         internal long wakeFrame;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
