@@ -45,7 +45,7 @@ public static class Scenes
         "inapp_cash_dialogue", "ad_life_dialogue", "health_dialogue", "video_panel", "bg_Store_Sprite", "owned",
         "select_to_level", "players", "alert_cash", "pauseDialogue", "completeDialogue", "failedDialogue", "Alert",
         "instructionBG", "alert_fuel", "fuel_Counter_bg", "fuel_end_text", "Wrong_Landing", "segull",
-        "stars_on_Complete", "gamePlay", "joyStick", "landingInstructionPanel", "plane",
+        "stars_on_Complete", "gamePlay", "joyStick", "landingInstructionPanel", "plane", "start_disable",
     };
 
     // Fields that the scripts fill themselves.

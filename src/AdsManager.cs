@@ -69,7 +69,8 @@ public class AdsManager
 
     void reward(ShowResult result)
     {
-        if (result != ShowResult.Finished)
+        // Only a level or the menu takes a reward.
+        if (result != ShowResult.Finished || (Game_Manager.instance == null && Store_Manager.instance == null))
         {
             return;
         }

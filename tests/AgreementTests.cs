@@ -52,6 +52,7 @@ public class AgreementTests
         Assert.Equal(2, p.Count("ad: video video Finished"));
         Assert.Equal(1, p.Count("ad: loaded rewarded-unit"));
         Assert.Equal(1, p.Count("ad: video rewarded-unit Finished"));
+        Assert.DoesNotContain(p.Log, l => l.StartsWith("exception"));
         foreach (var size in new[] { "small", "medium", "large" })
             Assert.Equal(1, p.Count("ad: " + size + " native ad hidden"));
         Assert.Equal(1, p.Count("ad: test suite shown"));
