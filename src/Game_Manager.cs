@@ -524,10 +524,12 @@ public class Game_Manager : MonoBehaviour
             if (instructionBG != null && instructionBG.activeSelf)
             {
                 InstructionClose();
+                return;
             }
             else if (landingdetect.isLandingInstructionPanelClose == 1)
             {
                 landingdetect.isLandingInstructionPanelClose = 2;
+                return;
             }
             else
             {
@@ -1065,7 +1067,11 @@ public class Game_Manager : MonoBehaviour
         fuel_audio.mute = true;
         fuel_index = fuel_val;
         end_fuel_once = false;
-        changeFuelImage();
+        alert_fuel_once = true;
+        foreach (GameObject singlefuel in fuel)
+        {
+            singlefuel.SetActive(singlefuel == fuel[fuel_index]);
+        }
         alert_fuel.SetActive(false);
     }
     /// <summary>

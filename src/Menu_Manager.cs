@@ -241,9 +241,10 @@ public  class Menu_Manager : MonoBehaviour {
 						temploading.SetActive (false);
 					}
 					// This is checked after the chain, so an open ad_life_dialogue is closed by
-					// the same press that handled the screen behind it.
+					// the same press that handled the screen behind it; the press opened no quit
+					// dialogue either way.
 					if (ad_life_dialogue.activeSelf) {
-						isEscape = !isEscape;
+						isEscape = false;
 						ad_life_dialogue.SetActive (false);
 					}
 				} else {

@@ -944,6 +944,10 @@ public class Store_Manager : MonoBehaviour {
                 }
                 break;
         }
+        // The plane kept on screen gets its own price and stats, and the next arrow unless it is
+        // the last one.
+        plane_selection();
+        next.SetActive(plane_number < players.Length - 1);
 	}
 
     //***************Plane Selection*******************

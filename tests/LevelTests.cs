@@ -47,9 +47,11 @@ public class LevelTests
         Assert.True(p.Shown("fuel_Counter_bg"));
         Assert.False(p.Shown("alert_fuel"));
         p.Do("click fuel_Counter_bg SetActive false", "click Game_Manager Bonus_fuel");
-        Assert.True(p.Shown("fuel10"));
+        Assert.True(p.Shown("fuel11"));
         Assert.False(p.Shown("fuel2"));
         Assert.True(p.Get<AudioSource>("fuel_audio").mute);
+        p.Do("wait 49");
+        Assert.True(p.Shown("alert_fuel"));
     }
 
     [Fact]

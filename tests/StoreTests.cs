@@ -26,15 +26,17 @@ public class StoreTests
         p.Do("wait 0.1");
         Assert.False(p.Shown("temploading"));
 
-        p.Do("click Store_Manager plane2_click", "click Main_Menu storeToMenu", "wait 1.1");
+        p.Do("click Store_Manager plane5_click", "click Store_Manager Next_player", "click Main_Menu storeToMenu", "wait 1.1");
         Assert.True(p.Shown("menu"));
         Assert.False(p.Shown("store_obj"));
         Assert.True(p.Shown("static_plane"));
         Assert.True(p.Shown("players0"));
-        Assert.False(p.Shown("players2"));
+        Assert.False(p.Shown("players6"));
 
         p.Do("click Main_Menu store_View", "wait 1.1");
         Assert.True(p.Shown("store_obj"));
+        Assert.True(p.Shown("next"));
+        Assert.Equal("50 %", p.Text("Accessories_percent0"));
     }
 
     [Fact]
