@@ -242,7 +242,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 10000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -253,7 +253,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -266,7 +266,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 10000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -277,7 +277,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -290,7 +290,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 20000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -301,7 +301,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -314,7 +314,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 30000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -325,7 +325,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -338,7 +338,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 40000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -349,7 +349,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -362,7 +362,7 @@ public class Game_Manager : MonoBehaviour
                         index -= 50000;
                         level_played++;
                         PlayerPrefs.SetInt("level_played", level_played);
-                        life_Health.text = "CASH: " + index + "".ToString();
+                        life_Health.text = "CASH: " + index;
                         level_type();
                         isPlaying = true;
                     }
@@ -373,7 +373,7 @@ public class Game_Manager : MonoBehaviour
                 }
                 else
                 {
-                    life_Health.text = "CASH: " + index + "".ToString();
+                    life_Health.text = "CASH: " + index;
                     level_type();
                     isPlaying = true;
                 }
@@ -661,7 +661,7 @@ public class Game_Manager : MonoBehaviour
                         completeDialogue.SetActive(true);
                         joyStick.SetActive(false);
                         Invoke("mission_complete_Welldone", 0.96f);
-                        cashEarned.text = current_score + "".ToString();
+                        cashEarned.text = current_score + "";
 
                         Time.timeScale = 1f;
 
