@@ -130,30 +130,30 @@ public class Store_Manager : MonoBehaviour {
 	/// Grants health for time passed since lastTime, one step per full 6 minutes, capped at 3
 	/// steps.
 	/// </summary>
-	void  caluculate_Time_for_bonus ()
+	void  calculate_Time_for_bonus ()
 	{
 		thisTime = System.DateTime.Now;
 		diffTime = (thisTime - lastTime);
 
 		// TotalHours times 60 and rounded gives whole elapsed minutes, e.g. 20.4 minutes becomes
 		// 20.
-		double toatlMinutes = diffTime.TotalHours;
-		toatlMinutes = Math.Round(toatlMinutes*60);
+		double totalMinutes = diffTime.TotalHours;
+		totalMinutes = Math.Round(totalMinutes*60);
 
 		// Subtracting the remainder before dividing gives whole 6-minute steps: 20 minutes is (20
 		// - 2) / 6 = 3, 13 minutes is 2, 5 minutes is 0.
-		double modu = ((toatlMinutes - (toatlMinutes % 6)) / 6);
+		double steps = ((totalMinutes - (totalMinutes % 6)) / 6);
 
 		// With zero steps lastTime stays as it is, so minutes under 6 carry over to the next
 		// check.
-		if ((modu % 1 == 0) && modu != 0)
+		if ((steps % 1 == 0) && steps != 0)
 		{
 			// lastTime moves to now only when a reward is given; any leftover minutes past the
 			// last full step are dropped.
 			lastTime = thisTime;
 			PlayerPrefs.SetString ("lastTime", lastTime.ToString ());
 
-			int val = Convert.ToInt32 (modu);
+			int val = Convert.ToInt32 (steps);
 			
 			// At most 3 steps are paid, so the largest single grant is 30000, e.g. 20 minutes
 			// gives 3 × 10000 and 60 minutes also gives 30000.
@@ -331,14 +331,14 @@ public class Store_Manager : MonoBehaviour {
 		// The level panel's percent labels are filled from plane_number before the level button
 		// message is sent.
 		instance.active_plane_acessaries ();
-		var Object = GameObject.Find ("Main_Menu");
+		var mainMenu = GameObject.Find ("Main_Menu");
 
 		// Without a level to continue, the level 1 button message is sent.
 		if (Game_Manager.isLevel_Continue == false) 
 		{
 			// DontRequireReceiver lets the broadcast go through when no object under Main_Menu
 			// handles it.
-			try { Object.transform.BroadcastMessage ("level1_Button", SendMessageOptions.DontRequireReceiver); }
+			try { mainMenu.transform.BroadcastMessage ("level1_Button", SendMessageOptions.DontRequireReceiver); }
 			catch (Exception e) { Debug.LogException(e, this); }
 		} 
 		else 
@@ -350,19 +350,19 @@ public class Store_Manager : MonoBehaviour {
 				{
 				
 					case 2:
-						Object.transform.BroadcastMessage ("level2_Button", SendMessageOptions.DontRequireReceiver); 			
+						mainMenu.transform.BroadcastMessage ("level2_Button", SendMessageOptions.DontRequireReceiver); 			
 						break;
 					case 3:
-						Object.transform.BroadcastMessage ("level3_Button", SendMessageOptions.DontRequireReceiver); 
+						mainMenu.transform.BroadcastMessage ("level3_Button", SendMessageOptions.DontRequireReceiver); 
 						break;
 					case 4:
-						Object.transform.BroadcastMessage ("level4_Button", SendMessageOptions.DontRequireReceiver); 
+						mainMenu.transform.BroadcastMessage ("level4_Button", SendMessageOptions.DontRequireReceiver); 
 						break;
 					case 5:
-						Object.transform.BroadcastMessage ("level5_Button", SendMessageOptions.DontRequireReceiver); 						
+						mainMenu.transform.BroadcastMessage ("level5_Button", SendMessageOptions.DontRequireReceiver); 						
 						break;
 					case 6:
-						Object.transform.BroadcastMessage ("level6_Button", SendMessageOptions.DontRequireReceiver); 
+						mainMenu.transform.BroadcastMessage ("level6_Button", SendMessageOptions.DontRequireReceiver); 
 						break;
 					// Level 7 has its own case but sends no button message.
 					case 7:
@@ -402,13 +402,9 @@ public class Store_Manager : MonoBehaviour {
         //Get the last Time Data
         if (PlayerPrefs.HasKey("lastTime"))
 		{
-			string tempTime = PlayerPrefs.GetString("lastTime");
-
-			DateTime tempDateTime = Convert.ToDateTime(tempTime);
-			
-			lastTime = tempDateTime;
+			lastTime = Convert.ToDateTime(PlayerPrefs.GetString("lastTime"));
 		}
-		InvokeRepeating ("caluculate_Time_for_bonus", 0f, 60f);
+		InvokeRepeating ("calculate_Time_for_bonus", 0f, 60f);
 
 		//Assign Health
 		if ( health_val >= 10000 ) 
@@ -707,9 +703,9 @@ public class Store_Manager : MonoBehaviour {
     }
 
     //--------------Plane Prices Setup---------------
-    void plane_prices (int p_price) 
+    void plane_prices (int p_number) 
 	{
-        switch (p_price) 
+        switch (p_number) 
 		{
         // Plane 0 is always treated as owned; owned_Plane[0] is never read.
         case 0:
@@ -1001,11 +997,11 @@ public class Store_Manager : MonoBehaviour {
 	}
 
     //----------------Deactive all Character Except-------------
-    void deactive_players(int execpt_p_number)
+    void deactive_players(int except_p_number)
 	{
         foreach (GameObject item in players)
         {
-            if (item != players[execpt_p_number])
+            if (item != players[except_p_number])
             {
                 item.SetActive(false);
             }
