@@ -33,7 +33,7 @@ public class AdsManager
 
     public void showBanner() { Advertisement.ShowBanner(bannerId, BannerAtTop); }
     public void hideBanner() { Advertisement.HideBanner(); }
-    public void ShowInterstitail() { Advertisement.ShowInterstitial(interstitialId); }
+    public void ShowInterstitial() { Advertisement.ShowInterstitial(interstitialId); }
     public void HideAdmobInterstitial() { Advertisement.HideInterstitial(); }
 
     public void hideSmallNativeAd() { Advertisement.HideNative("small"); }

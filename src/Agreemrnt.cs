@@ -45,7 +45,7 @@ public class Agreemrnt : MonoBehaviour
 		
 	}
 
-   void hideAdmobIntertial() {
+   void hideAdmobInterstitial() {
 		try {
 			AdsManager.Instance.HideAdmobInterstitial();
 		}
@@ -53,10 +53,10 @@ public class Agreemrnt : MonoBehaviour
 			Debug.LogException(e, this);
 		}
 	}
-    void admobIntertial()
+    void admobInterstitial()
     {
 		try {
-			AdsManager.Instance.ShowInterstitail();
+			AdsManager.Instance.ShowInterstitial();
         }
 		catch(System.Exception e) {
 			Debug.LogException(e,this);

@@ -667,7 +667,7 @@ public class Game_Manager : MonoBehaviour
 
                         if (PlayerPrefs.GetString("AdStatus") == "true")
                         {
-                            Invoke("admobIntertial", 0.2f);
+                            Invoke("admobInterstitial", 0.2f);
                         }
 
                     }
@@ -734,13 +734,13 @@ public class Game_Manager : MonoBehaviour
             }
         }
     }
-    void admobIntertial()
+    void admobInterstitial()
     {
         try
         {
             PlayerPrefs.SetInt("fbbanner", 1);
             PlayerPrefs.Save();
-            AdsManager.Instance.ShowInterstitail();
+            AdsManager.Instance.ShowInterstitial();
         }
         catch (Exception ex)
         {

@@ -161,17 +161,17 @@ public  class Menu_Manager : MonoBehaviour {
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 
-		HideAdmobIntertial ();
+		HideAdmobInterstitial ();
 
     
 	}
-	void showAdmobIntestital()
+	void showAdmobInterstitial()
 	{
 		// Ads run only while the stored "AdStatus" string is exactly "true".
 		if (PlayerPrefs.GetString ("AdStatus")=="true") {
 			try
 			{
-				AdsManager.Instance.ShowInterstitail ();
+				AdsManager.Instance.ShowInterstitial ();
 			}
 			catch (Exception e) {
 				Debug.LogException (e, this);
@@ -310,8 +310,8 @@ public  class Menu_Manager : MonoBehaviour {
 		play_click_anim ();
         Invoke("activate_container_Slider", 2.01f);
 		Invoke ("activate_temploading", 1f);
-		Invoke ("showAdmobIntestital", 1.1f);
-		Invoke ("HideAdmobIntertial", 2.9f);
+		Invoke ("showAdmobInterstitial", 1.1f);
+		Invoke ("HideAdmobInterstitial", 2.9f);
 		Invoke ("deactivate_temploading", 3f);
 
 
@@ -877,7 +877,7 @@ public  class Menu_Manager : MonoBehaviour {
 				// price shown by level_selection_pannel for the same level.
 				if (PlayerPrefs.GetInt ("health_Index") >= 10000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level1", 2f);
 
 				} else {
@@ -885,7 +885,7 @@ public  class Menu_Manager : MonoBehaviour {
 				}
 			} else {
 				activate_loading ();
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level1", 2f);
 			}
 			break;
@@ -893,14 +893,14 @@ public  class Menu_Manager : MonoBehaviour {
 			if (level_played == 1) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 10000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level2", 2f);
 				} else {
 					ad_life_dialogue.SetActive (true);
 				}
 			} else {
 				activate_loading ();
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level2", 2f);
 			}
 			break;
@@ -908,14 +908,14 @@ public  class Menu_Manager : MonoBehaviour {
 			if (level_played == 2) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 20000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level3", 2f);
 				} else {
 					ad_life_dialogue.SetActive (true);
 				}
 			} else {
 				activate_loading ();
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level3", 2f);
 			}
 			break;
@@ -924,14 +924,14 @@ public  class Menu_Manager : MonoBehaviour {
 			if (level_played == 3) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 30000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level4", 2f);
 				} else {
 					ad_life_dialogue.SetActive (true);
 				}
 			} else {
 				activate_loading ();
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level4", 2f);
 			}
 			break;
@@ -939,7 +939,7 @@ public  class Menu_Manager : MonoBehaviour {
 			if (level_played == 4) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 40000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level5", 2f);
 				} else {
 					ad_life_dialogue.SetActive (true);
@@ -947,7 +947,7 @@ public  class Menu_Manager : MonoBehaviour {
 			} else {
 				activate_loading ();
 
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level5", 2f);
 			}
 			break;
@@ -955,14 +955,14 @@ public  class Menu_Manager : MonoBehaviour {
 			if (level_played == 5) {
 				if (PlayerPrefs.GetInt ("health_Index") >= 50000) {
 					activate_loading ();
-					Invoke ("HideAdmobIntertial", 1.9f);
+					Invoke ("HideAdmobInterstitial", 1.9f);
 					Invoke ("level6", 2f);
 				} else {
 					ad_life_dialogue.SetActive (true);
 				}
 			} else {
 				activate_loading ();
-				Invoke ("HideAdmobIntertial", 1.9f);
+				Invoke ("HideAdmobInterstitial", 1.9f);
 				Invoke ("level6", 2f);
 			}
 			break;
@@ -974,7 +974,7 @@ public  class Menu_Manager : MonoBehaviour {
 		click_sound ();
 	}
 
-	void HideAdmobIntertial()
+	void HideAdmobInterstitial()
 	{
 		if (PlayerPrefs.GetString ("AdStatus")=="true") {
 			try
@@ -995,7 +995,7 @@ public  class Menu_Manager : MonoBehaviour {
 		// Every third activate_loading call shows an interstitial. The counter is static, so the
 		// count carries across scene reloads: 1, 2, then 3 shows the ad and resets to 0.
 		if (LevelSelectionAdCounter > 2) {
-			Invoke("showAdmobIntestital",0.1f);
+			Invoke("showAdmobInterstitial",0.1f);
 			LevelSelectionAdCounter = 0;
 		}
     }

@@ -145,7 +145,7 @@ public class adInitialize : MonoBehaviour {
     }
     public void showAdmobInterstitial() {
 		try {
-			AdsManager.Instance.ShowInterstitail();
+			AdsManager.Instance.ShowInterstitial();
         }
 		catch(Exception e) {
 			Debug.LogException(e,this);
