@@ -13,13 +13,13 @@ public class animateArrow : MonoBehaviour  {
     void animate_Arrow() {
         if (isActive) {
             isActive = false;
-            Arrow1.GetComponent<MeshRenderer>().enabled = false;
-            Arrow2.GetComponent<MeshRenderer>().enabled = true;
+            Arrow1.enabled = false;
+            Arrow2.enabled = true;
 
         } else {
             isActive = true;
-            Arrow1.GetComponent<MeshRenderer>().enabled = true;
-            Arrow2.GetComponent<MeshRenderer>().enabled = false;
+            Arrow1.enabled = true;
+            Arrow2.enabled = false;
         }
     }
 }
